@@ -1,0 +1,12 @@
+using strange.extensions.signal.impl;
+
+namespace Lorratro.Codebreaker.Signals
+{
+	/// <summary>
+	/// Carries no payload; listeners are called with no arguments.
+	/// </summary>
+	public class GameLoadedSignal : Signal
+	{
+		public GameLoadedSignal() {}
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+using strange.extensions.signal.impl;
+using Lorratro.Sounds;
+
+namespace Lorratro.Game.Signals
+{
+    /// <summary>
+    /// Raised by lasers and floor traps with no source attached.
+    /// </summary>
+    public class SoundAlarmSignal : Signal
+    {
+
+    }
+}

@@ -1,0 +1,13 @@
+using UnityEngine;
+using strange.extensions.signal.impl;
+
+namespace Lorratro.Game.Signals
+{
+    /// <summary>
+    /// Any id disables the camera the same way.
+    /// </summary>
+    public class StartMinigameSignal : Signal<int>
+    {
+
+    }
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Only the first m_queues.Length materials change; any others keep their own queue.
+/// </summary>
+[AddComponentMenu("Rendering/SetRenderQueue")]
+public class SetRenderQueue : MonoBehaviour {
+	[SerializeField]
+	protected int[] m_queues = new int[]{3000};
+
+	protected void Awake() {
+		Material[] materials = this.renderer.materials;
+		for(int i = 0; i < materials.Length && i < m_queues.Length; ++i) {
+			materials[i].renderQueue = m_queues[i];
+		}
+	}
+}
