@@ -1,4 +1,3 @@
-using Lorratro.MicrogameCore.MinigameDefAttributes;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -1,4 +1,3 @@
-using Lorratro.MicrogameCore.MinigameDefAttributes;
 using UnityEngine;
 
 [System.Serializable]

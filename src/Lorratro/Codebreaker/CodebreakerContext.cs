@@ -33,6 +33,11 @@ namespace Lorratro.Codebreaker
 				injectionBinder.Bind<IRoutineRunner>().To<RoutineRunner>();
 				injectionBinder.Bind<StartMinigameSignal>().ToSingleton();
 				injectionBinder.Bind<EndMinigameSignal>().ToSingleton();
+				// The load commands inject these three; GameModel injects ExitAlertSignal.
+				injectionBinder.Bind<Lorratro.Main.Model.ILevelModel>().To<Lorratro.Main.Model.LevelModel>().ToSingleton();
+				injectionBinder.Bind<Lorratro.Game.Model.IGame>().To<Lorratro.Game.Model.GameModel>().ToSingleton();
+				injectionBinder.Bind<LevelsReadySignal>().ToSingleton();
+				injectionBinder.Bind<ExitAlertSignal>().ToSingleton();
 			}
 
 			// Models are singletons, so every command in this context shares the same state across

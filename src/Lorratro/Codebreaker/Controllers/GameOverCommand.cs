@@ -4,7 +4,6 @@ using strange.extensions.command.impl;
 using UnityEngine;
 
 using Lorratro.Codebreaker.Models;
-using Lorratro.Codebreaker.Services;
 using Lorratro.Game.Signals;
 using Lorratro.Common.Util;
 

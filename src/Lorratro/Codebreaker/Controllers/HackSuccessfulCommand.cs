@@ -2,7 +2,6 @@ using strange.extensions.command.impl;
 using UnityEngine;
 
 using Lorratro.Codebreaker.Models;
-using Lorratro.Codebreaker.Models.Rounds;
 using Lorratro.Codebreaker.Signals;
 using Lorratro.Common.Util;
 

@@ -1,5 +1,3 @@
-using MiniJSON;
-using Lorratro.Codebreaker.Constants;
 using UnityEngine;
 
 namespace Lorratro.Codebreaker.Models

@@ -1,4 +1,3 @@
-using Lorratro.Codebreaker.Constants;
 using Lorratro.Codebreaker.Views;
 using System.Collections.Generic;
 using UnityEngine;

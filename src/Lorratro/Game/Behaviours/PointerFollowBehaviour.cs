@@ -84,7 +84,7 @@ namespace Lorratro.Game.Behaviours {
             iTweenArgs.Add("to", 0);
             iTweenArgs.Add("time", 0.25f);
             iTweenArgs.Add("onupdate", "AlphaObject");
-            iTweenArgs.Add("oncompelete", "HideObject");
+            iTweenArgs.Add("oncomplete", "HideObject");
             iTweenArgs.Add("easetype", iTween.EaseType.easeInSine);
             iTween.ValueTo(gameObject, iTweenArgs);
         }

@@ -1,7 +1,5 @@
 using UnityEngine;
 using Lorratro.Game.Behaviours.Gadgets;
-using Lorratro.Game.Behaviours.Objects;
-using Lorratro.Game.Behaviours.Characters;
 using strange.extensions.mediation.impl;
 using Lorratro.Game.Signals;
 

@@ -1,6 +1,5 @@
 using UnityEngine;
 using strange.extensions.signal.impl;
-using Lorratro.Sounds;
 
 namespace Lorratro.Game.Signals
 {

@@ -2,7 +2,6 @@ using UnityEngine;
 using strange.extensions.mediation.impl;
 using Lorratro.Game.Views.Global;
 using Lorratro.Main.Model;
-using Lorratro.Sounds;
 using Lorratro.Main.Signals;
 using Lorratro.Game.Model;
 

@@ -3,11 +3,7 @@ using UnityEngine.UI;
 using strange.extensions.signal.impl;
 using strange.extensions.mediation.impl;
 using Lorratro.Game.Behaviours.Gadgets;
-using Lorratro.Game.Models;
-using Lorratro.Game.Views.Directors;
-using Lorratro.Game.Controllers.Cameras;
 using Lorratro.Game.Constants;
-using Lorratro.Game.Services.Analytics;
 
 namespace Lorratro.Game.Views.Global
 {

@@ -2,9 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using strange.extensions.signal.impl;
 using strange.extensions.mediation.impl;
-using Lorratro.Game.Models;
-using Lorratro.Game.Controllers.Cameras;
-using Lorratro.Game.Services.Analytics;
 
 namespace Lorratro.Game.Views.Global
 {

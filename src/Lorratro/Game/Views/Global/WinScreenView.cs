@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using strange.extensions.signal.impl;
 using strange.extensions.mediation.impl;
 using Lorratro.Game.Views.Characters.Players;
-using Lorratro.Game.Models;
-using Lorratro.Game.Controllers.Cameras;
-using Lorratro.Game.Services.Analytics;
 
 namespace Lorratro.Game.Views.Global
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using strange.extensions.signal.impl;
 using strange.extensions.mediation.impl;
-using Lorratro.Game.Controllers.Cameras;
 
 namespace Lorratro.Game.Views.Objects
 {

@@ -4,8 +4,6 @@ using strange.extensions.signal.impl;
 using System.Collections.Generic;
 using strange.extensions.mediation.impl;
 using Lorratro.Game.Behaviours.Gadgets;
-using Lorratro.Game.Models;
-using Lorratro.Game.Controllers.Cameras;
 using Lorratro.Game.Views.Characters.Players;
 using Lorratro.Game.Views.Global;
 

@@ -2,8 +2,6 @@ using UnityEngine;
 using strange.extensions.signal.impl;
 using strange.extensions.mediation.impl;
 using Lorratro.Game.Behaviours.Gadgets;
-using Lorratro.Game.Models;
-using Lorratro.Game.Controllers.Cameras;
 using Lorratro.Game.Views.Characters.Players;
 using Lorratro.Game.Views.Global;
 

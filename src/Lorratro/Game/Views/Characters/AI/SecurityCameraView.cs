@@ -142,7 +142,7 @@ namespace Lorratro.Game.Views.Characters.AI
 
         }
 
-        virtual protected void Activate()
+        override protected void Activate()
         {
             base.Activate();
             audioSource.volume = GameConstants.sfxVolume;

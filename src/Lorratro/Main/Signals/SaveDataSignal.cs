@@ -1,0 +1,11 @@
+using strange.extensions.signal.impl;
+
+namespace Lorratro.Main.Signals
+{
+	/// <summary>
+	/// Writes the player model to PlayerPrefs.
+	/// </summary>
+	public class SaveDataSignal : Signal
+	{
+	}
+}
