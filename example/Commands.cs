@@ -119,9 +119,9 @@ public static class Commands
 			{
 				uiParents.Add(go.transform);
 				string line = "";
-				if (text != null && text.enabled)
+				if (text != null && text.enabled && text.color.a > 0)
 					line += " \"" + text.text + "\"" + Alpha(text.color);
-				if (image != null && image.enabled)
+				if (image != null && image.enabled && image.color.a > 0)
 					line += " [" + (image.sprite != null ? image.sprite.name : "blank") + "]" + Alpha(image.color);
 				if (button != null)
 					line += button.isActiveAndEnabled && button.interactable ? " button" : " button (cannot press)";
@@ -134,7 +134,7 @@ public static class Commands
 
 			SpriteRenderer spriteRenderer = go.GetComponent<SpriteRenderer>();
 			tk2dBaseSprite tk2d = go.GetComponent<tk2dBaseSprite>();
-			string sprite = spriteRenderer != null && spriteRenderer.enabled && spriteRenderer.sprite != null ? spriteRenderer.sprite.name
+			string sprite = spriteRenderer != null && spriteRenderer.enabled && spriteRenderer.sprite != null && spriteRenderer.color.a > 0 ? spriteRenderer.sprite.name
 				: tk2d != null ? tk2d.spriteName : null;
 			if ((sprite == null && animator == null) || camera == null || !InView(camera, go.transform))
 				continue;

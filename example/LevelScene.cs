@@ -24,22 +24,22 @@ public static class LevelScene
 	public const float LeftWallX = -3f;
 	public const float SpawnX = 0f;               // player, facing right
 	public const float TutorialTerminalX = 3f;    // TutorialButtonView, page 0: any click on it
-	public const float DoorTerminalX = 5.5f;      // ButtonView -> the locked door
-	public const float DoorX = 8.5f;              // DoorView, locked; opens while the player is within 1.5
-	public const float FloorTrapX = 11.5f;        // FloorTrapView (1.2 wide), on the ground
-	public const float PlatformX = 11.5f;         // DisapearingPlatformView over the trap, 2 wide,
+	public const float VentAX = 6f;               // VentView, linked to vent B
+	public const float SentryLeftX = 12f;         // SentryView walks between these two points,
+	public const float SentryRightX = 18f;        //   starting between them towards the left one;
+	public const float GuardSight = 3f;           //   guards see this far from their eyes, 1 ahead of them
+	public const float VentBX = 24f;              // VentView, linked to vent A
+	public const float FloorTrapX = 27f;          // FloorTrapView (1.2 wide), on the ground
+	public const float PlatformX = 27f;           // DisapearingPlatformView over the trap, 2 wide,
 	public const float PlatformTop = 2.6f;        //   0.6 thick, on 7 s, off 4 s (climb it by its edge)
-	public const float VentAX = 14f;              // VentView, linked to vent B
-	public const float SentryLeftX = 20f;         // SentryView walks between these two points,
-	public const float SentryRightX = 26f;        //   starting between them towards the left one;
-	public const float SentrySight = 3f;          //   it sees this far from its eyes, 1 ahead of it
-	public const float VentBX = 33f;              // VentView, linked to vent A
+	public const float DoorTerminalX = 30f;       // ButtonView -> the locked door
+	public const float DoorX = 33f;               // DoorView, locked; opens while the player is within 1.5
 	public const float LaserTerminalX = 36f;      // ButtonView -> the laser
 	public const float LaserX = 39f;              // LaserView, always on, from the floor to the ceiling
 	public const float CeilingLeft = 38f;         // the ceiling (in the tile map, for the grapple and
 	public const float CeilingRight = 49f;        //   the laser) spans these x,
 	public const float CeilingBottom = 4.5f;      //   from this height up 0.5
-	public const float SecurityCameraX = 44.5f;    // SecurityCameraView under the ceiling, sweeping
+	public const float SecurityCameraX = 44.5f;   // SecurityCameraView under the ceiling, sweeping
 	public const float SecurityCameraY = 4.1f;    //   between -150 and -30 degrees (down-left to down-right)
 	public const float LedgeLeft = 51f;           // a block to grab and climb: x 51..54,
 	public const float LedgeRight = 54f;
@@ -84,7 +84,7 @@ public static class LevelScene
 		tileMap.AddComponent<SortingLayerExposed>();
 		Block("Ceiling", renderData, CeilingLeft, CeilingRight, CeilingBottom, CeilingBottom + 0.5f, "Ceiling");
 		// Rocks falling down the shaft behind the left wall are put back at the top.
-		var stone = Make("Stone", root, LeftWallX - 2, 8, Layers.Default);
+		var stone = Make("Stone", root, LeftWallX - 2, 8);
 		Art(stone, "Stone");
 		stone.AddComponent<Rigidbody2D>();
 		stone.AddComponent<restoreStone>();
@@ -92,21 +92,6 @@ public static class LevelScene
 		Player(root);
 
 		Clickable<TutorialButtonView>(root, "TutorialTerminal", TutorialTerminalX, "TutorialTerminal").openTerminal = Clip("OpenTerminal");
-
-		var door = Door(root, "Door", DoorX);
-		Terminal(root, "DoorTerminal", DoorTerminalX, door);
-
-		var trap = Make("FloorTrap", root, FloorTrapX, 0.1f);
-		Prefabs.Box(trap, 1.2f, 0.2f, true);
-		Art(trap, "FloorTrap");
-		trap.AddComponent<FloorTrapView>();
-
-		var platform = Block("DisappearingPlatform", root, PlatformX - 1, PlatformX + 1, PlatformTop - 0.6f, PlatformTop, null);
-		platform.AddComponent<tk2dSprite>().spriteName = "disPlatOn";
-		Prefabs.Sound(platform);
-		var platformView = platform.AddComponent<DisapearingPlatformView>();
-		platformView.disappear = Clip("PlatformOff");
-		platformView.reappear = Clip("PlatformOn");
 
 		var ventA = Clickable<VentView>(root, "VentA", VentAX, "Vent");
 		var ventB = Clickable<VentView>(root, "VentB", VentBX, "Vent");
@@ -123,6 +108,21 @@ public static class LevelScene
 		var b = Make("SentryPointB", root, SentryRightX, StandY);
 		var sentry = Guard<SentryView>(root, "Sentry", (SentryLeftX + SentryRightX) / 2, 1);
 		sentry.route = new List<Transform> { a.transform, b.transform };
+
+		var trap = Make("FloorTrap", root, FloorTrapX, 0.1f);
+		Prefabs.Box(trap, 1.2f, 0.2f, true);
+		Art(trap, "FloorTrap");
+		trap.AddComponent<FloorTrapView>();
+
+		var platform = Block("DisappearingPlatform", root, PlatformX - 1, PlatformX + 1, PlatformTop - 0.6f, PlatformTop, null);
+		platform.AddComponent<tk2dSprite>().spriteName = "disPlatOn";
+		Prefabs.Sound(platform);
+		var platformView = platform.AddComponent<DisapearingPlatformView>();
+		platformView.disappear = Clip("PlatformOff");
+		platformView.reappear = Clip("PlatformOn");
+
+		var door = Door(root, "Door", DoorX);
+		Terminal(root, "DoorTerminal", DoorTerminalX, door);
 
 		Terminal(root, "LaserTerminal", LaserTerminalX, Laser(root, "Laser", LaserX));
 
@@ -207,7 +207,7 @@ public static class LevelScene
 		var guard = go.AddComponent<T>();
 		guard.walkSpeed = 2;
 		guard.runSpeed = 4;
-		guard.sightRange = SentrySight;
+		guard.sightRange = GuardSight;
 		AI(guard, name, 1, 0.814f);
 		guard.flashHit = Hidden(go, name + "FlashHit");
 		guard.stunHit = Hidden(go, name + "StunHit");

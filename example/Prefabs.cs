@@ -70,14 +70,8 @@ public static class Prefabs
 			flash.light.lightRadius = 6;
 		});
 
-		Cutscene(IntroCutscene, "LORRATRO",
-			"Night falls over the vault district.",
-			"Somewhere inside waits the thing you came for.",
-			"Stay out of the light.");
-		Cutscene(OutroCutscene, "LORRATRO",
-			"Out through the back door, unseen.",
-			"Another job done.",
-			"The next one will be harder.");
+		Cutscene(IntroCutscene, "Intro", "Intro caption 1", "Intro caption 2", "Intro caption 3");
+		Cutscene(OutroCutscene, "Outro", "Outro caption 1", "Outro caption 2", "Outro caption 3");
 	}
 
 	static void Gadget<T>(string name, float x, float y, int layerMask, int rounds, System.Action<T, GameObject> parts) where T : GadgetBehaviour

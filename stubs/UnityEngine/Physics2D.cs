@@ -562,6 +562,14 @@ namespace UnityEngine
 			Vector3 w = transform.TransformPoint(new Vector3(local.x, local.y, 0f));
 			return new Vector2(w.x, w.y);
 		}
+
+		internal Vector2[] HostWorld(Vector2[] local)
+		{
+			Vector2[] world = new Vector2[local.Length];
+			for (int i = 0; i < world.Length; i++)
+				world[i] = HostWorld(local[i]);
+			return world;
+		}
 	}
 
 	/// <summary>
@@ -618,10 +626,7 @@ namespace UnityEngine
 
 		internal override HostShape GetHostShape()
 		{
-			Vector2[] world = new Vector2[m_Points.Length];
-			for (int i = 0; i < world.Length; i++)
-				world[i] = HostWorld(m_Points[i]);
-			return new HostShape(world, false);
+			return new HostShape(HostWorld(m_Points), false);
 		}
 	}
 
@@ -641,10 +646,7 @@ namespace UnityEngine
 
 		internal override HostShape GetHostShape()
 		{
-			Vector2[] world = new Vector2[m_Points.Length];
-			for (int i = 0; i < world.Length; i++)
-				world[i] = HostWorld(m_Points[i]);
-			return new HostShape(world, true);
+			return new HostShape(HostWorld(m_Points), true);
 		}
 	}
 

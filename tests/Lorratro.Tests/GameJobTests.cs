@@ -3,7 +3,6 @@ using System.Linq;
 using UnityEngine;
 using Lorratro.Codebreaker;
 using Lorratro.Game;
-using Lorratro.Game.Model;
 using Lorratro.Game.Signals;
 using Lorratro.Game.Views.Characters.AI;
 using Lorratro.Game.Views.Characters.Players;
@@ -41,16 +40,16 @@ namespace Lorratro.Tests
 		public void Move_HoldWalksToTheLedgeJumpsAtItsWallAndATapClimbsIt()
 		{
 			Play();
-			Put(Player, L.LedgeLeft - 3);
-			Do("hold " + (L.LedgeLeft + 1) + " 1 0.4");
-			Assert.True(Player.transform.position.x > L.LedgeLeft - 2.5f);
-			Do("hold " + (L.LedgeLeft + 1) + " 4 0.6");
+			Put(Player, L.LadderWallLeft - 1);
+			Hold(L.LedgeRight - 1, 1, 0.4f);
+			Assert.True(Player.transform.position.x < L.LadderWallLeft - 1.5f);
+			Hold(L.LedgeRight - 1, 4, 0.6f);
 			Until(() => State == PlayerState.LEDGE, 2, "the ledge grabbed");
 			Run(0.6f);
-			Tap(L.LedgeLeft + 1, 5);
+			Tap(L.LedgeRight - 1, 5);
 			Until(() => State == PlayerState.GROUND, 1, "the climb to end");
 			Run(0.5f);
-			Assert.True(Player.transform.position.x > L.LedgeLeft);
+			Assert.True(Player.transform.position.x < L.LedgeRight);
 			Assert.Equal(L.LedgeTop + 0.9f, Player.transform.position.y, 1);
 		}
 
@@ -235,6 +234,7 @@ namespace Lorratro.Tests
 			Put(Player, L.ExitTerminalX);
 			Tap(L.ExitTerminalX, 1);
 			Until(() => All<CutsceneView>().Any(), 3, "the outro");
+			Run(0.1f);
 			var outro = One<CutsceneView>();
 			Assert.All(outro.Subtitles, caption => Assert.False(caption.GetComponent<UnityEngine.UI.Text>().enabled));
 			Assert.False(One<GameUIView>().winScreen.gameObject.activeSelf);
@@ -339,14 +339,16 @@ namespace Lorratro.Tests
 			Assert.NotEqual(parallax, background.localPosition.x);
 
 			var pointer = Named("Pointer").GetComponent<SpriteRenderer>();
-			Input.SetMouse(Camera.main.WorldToScreenPoint(new Vector3(L.FloorTrapX - 1, 3, 0)), true);
+			float x = Player.transform.position.x + 0.5f;
+			Input.SetMouse(Camera.main.WorldToScreenPoint(new Vector3(x, 3, 0)), true);
 			Run(0.2f);
 			Assert.True(pointer.enabled);
-			Assert.Equal(L.FloorTrapX - 1, pointer.transform.position.x, 1);
+			Assert.Equal(x, pointer.transform.position.x, 1);
 			Input.SetMouse(Input.mousePosition, false);
 			Run(0.5f);
 			Assert.False(pointer.enabled);
 
+			Run(1);
 			Assert.InRange(float.Parse(Named("FPS").GetComponent<UnityEngine.UI.Text>().text), 25, 35);
 			var fan = Named("VentFan").transform;
 			float angle = fan.localEulerAngles.z;

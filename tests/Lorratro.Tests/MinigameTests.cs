@@ -58,8 +58,8 @@ namespace Lorratro.Tests
 			Run(0.7f);
 			Assert.True(canvas.activeSelf);
 			Assert.True(Named("MinigameCamera").GetComponent<Camera>().enabled);
-			UntilRecital();
 			Assert.Equal("00:10", Named("Timer").GetComponent<UnityEngine.UI.Text>().text);
+			UntilRecital();
 			Key(ShownCode().ToArray());
 			Assert.Equal(GameStates.SUCCESS, Round.State);
 			Assert.True(Terminal.IsHacked);
@@ -87,6 +87,7 @@ namespace Lorratro.Tests
 		public void HintCostsItsPenaltyReplaysTheDemoAndIsRefusedWhenTimeIsShort()
 		{
 			Boot("Minigame", 1.2f);
+			Until(() => Round.State == GameStates.INTRO, 2, "the demo");
 			Assert.Contains("cannot be pressed", Do("press Hint"));
 			UntilRecital();
 			Run(1.5f);

@@ -1,6 +1,5 @@
 // The rules and branches the level jobs rest on, related cases grouped in one test each.
 using UnityEngine;
-using Lorratro.Codebreaker.Views;
 using Lorratro.Game.Model;
 using Lorratro.Game.Signals;
 using Lorratro.Game.Views.Characters.AI;
@@ -108,7 +107,7 @@ namespace Lorratro.Tests
 			Assert.Equal(Player.runSpeed, Field<float>(Player, "currentSpeed"));
 
 			Run(0.6f);
-			Do("hold " + (x + 5) + " 1 0.5");
+			Hold(x + 5, 1, 0.5f);
 			Assert.True(Player.transform.position.x > x + 1);
 
 			Run(0.6f);
