@@ -35,7 +35,8 @@ public static class LevelScene
 	public const float DoorTerminalX = 30f;       // ButtonView -> the locked door
 	public const float DoorX = 33f;               // DoorView, locked; opens while the player is within 1.5
 	public const float LaserTerminalX = 36f;      // ButtonView -> the laser
-	public const float LaserX = 39f;              // LaserView, always on, from the floor to the ceiling
+	public const float LaserX = 39f;              // LaserView, from the floor to the ceiling, on for
+	public const float LaserSeconds = 10f;        //   this long, then off as long (a won hack: off till its next on phase)
 	public const float CeilingLeft = 38f;         // the ceiling (in the tile map, for the grapple and
 	public const float CeilingRight = 49f;        //   the laser) spans these x,
 	public const float CeilingBottom = 4.5f;      //   from this height up 0.5
@@ -356,7 +357,7 @@ public static class LevelScene
 		Prefabs.Sound(go);
 		var laser = go.AddComponent<LaserView>();
 		laser.layerMask = Layers.GroundMask;
-		laser.duration = 0;
+		laser.duration = LaserSeconds;
 		laser.start = Clip("LaserStart");
 		laser.loop = Clip("LaserLoop");
 		laser.stop = Clip("LaserStop");

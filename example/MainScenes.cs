@@ -188,7 +188,8 @@ public static class MainScenes
 			Picture(placementPanel, "Placement", placement).gameObject.SetActive(false);
 
 		// Keypad: three rows of three easy symbols and one hard symbol (off in easy mode); the
-		// n-th KeypadButton is key n-1, which the view finds in this order.
+		// n-th KeypadButton is key n-1, which the view finds in this order. The keys, like the
+		// hint, start not interactable: the game turns them on only after a demo.
 		var keypad = Make("Keypad", canvas);
 		Sound(keypad, "CorrectInput");
 		Sound(keypad, "IncorrectInput");
@@ -200,11 +201,14 @@ public static class MainScenes
 			grid.cellSize = new Vector2(100, 100);
 			grid.spacing = new Vector2(20, 20);
 			for (int key = 1; key <= 3; key++)
-				ImageButton(rowObject, "KeypadButton", Art("Symbol" + ((row - 1) * 3 + key)));
-			ImageButton(rowObject, "KeypadButtonHard", Art("SymbolHard" + row)).gameObject.SetActive(false);
+				ImageButton(rowObject, "KeypadButton", Art("Symbol" + ((row - 1) * 3 + key))).interactable = false;
+			var hard = ImageButton(rowObject, "KeypadButtonHard", Art("SymbolHard" + row));
+			hard.interactable = false;
+			hard.gameObject.SetActive(false);
 		}
 
 		var hintButton = ImageButton(canvas, "Hint", Art("HintIcon"));
+		hintButton.interactable = false;
 		var hint = hintButton.gameObject.AddComponent<HintView>();
 		hint.HardModeOffsetX = 60;
 		hintButton.onClick.AddListener(hint.OnTapped);

@@ -119,6 +119,9 @@ public static class Prefabs
 			go.layer = Layers.UI;
 			var picture = Make(name + "Picture", go, 0, 0).AddComponent<Image>();
 			picture.sprite = new Sprite { name = name };
+			// A full-screen picture on the UI layer is what the player's input ignores touches over:
+			// its collider covers the camera's view wherever the camera is in the example's levels.
+			Box(picture.gameObject, 200, 100, false);
 			var heading = Make(name + "Title", go, 0, 0).AddComponent<Text>();
 			heading.text = title;
 			heading.gameObject.AddComponent<LetterSpacing>().spacing = 10;

@@ -155,6 +155,7 @@ namespace UnityEngine
 
 		public static float Clamp(float value, float min, float max) { return value < min ? min : (value > max ? max : value); }
 		public static float Abs(float f) { return System.Math.Abs(f); }
+		public static float Min(float a, float b) { return System.Math.Min(a, b); }
 		public static float Cos(float f) { return (float)System.Math.Cos(f); }
 		public static float Sin(float f) { return (float)System.Math.Sin(f); }
 		public static float Sqrt(float f) { return (float)System.Math.Sqrt(f); }

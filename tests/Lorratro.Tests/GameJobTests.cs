@@ -87,6 +87,7 @@ namespace Lorratro.Tests
 			Play();
 			var overlay = One<AlertOverlayView>().gameObject;
 			var sentry = One<SentryView>();
+			Until(() => Named("LaserBeam").activeSelf, 2 * L.LaserSeconds, "the laser's on phase");
 			Put(Player, L.LaserX);
 			Put(Player, L.SpawnX);
 			Assert.True(overlay.activeSelf);
@@ -98,7 +99,7 @@ namespace Lorratro.Tests
 		}
 
 		[Fact]
-		public void Terminals_AWonHackUnlocksTheDoorThatThenOpensForThePlayer()
+		public void Terminals_KeysWaitForTheDemoAndAWonHackUnlocksTheDoorAndStopsTheLaser()
 		{
 			Play();
 			var door = One<DoorView>();
@@ -106,6 +107,8 @@ namespace Lorratro.Tests
 			Tap(L.DoorTerminalX, 1);
 			Until(() => Named("MinigameCanvas").activeSelf, 1, "the minigame");
 			Assert.Equal(PlayerState.HACKING, State);
+			Assert.Contains("cannot be pressed", Key(5));
+			Assert.Contains("cannot be pressed", Do("press Hint"));
 			UntilRecital();
 			Key(ShownCode().ToArray());
 			Until(() => !Named("MinigameCanvas").activeSelf, 3, "the minigame to end");
@@ -114,6 +117,20 @@ namespace Lorratro.Tests
 			Assert.True(door.doorBody.GetComponent<Collider2D>().enabled);
 			Put(Player, L.DoorX);
 			Assert.False(door.doorBody.GetComponent<Collider2D>().enabled);
+
+			// Hacked early in its on phase, the laser stays off past the hack, so crossing it is safe.
+			var beam = Named("LaserBeam");
+			Put(Player, L.LaserTerminalX);
+			Until(() => !beam.activeSelf, 2 * L.LaserSeconds, "the laser's off phase");
+			Until(() => beam.activeSelf, L.LaserSeconds + 1, "its on phase");
+			Tap(L.LaserTerminalX, 1);
+			UntilRecital();
+			Key(ShownCode().ToArray());
+			Until(() => !Named("MinigameCanvas").activeSelf, 3, "the minigame to end");
+			Run(0.5f);
+			Assert.False(beam.activeSelf);
+			Put(Player, L.LaserX);
+			Assert.False(One<AlertOverlayView>().gameObject.activeSelf);
 		}
 
 		[Fact]
@@ -223,7 +240,9 @@ namespace Lorratro.Tests
 			var intro = One<CutsceneView>();
 			Assert.Equal("00:00", One<GameUIView>().timeText.text);
 			Assert.Equal(0, GameConstants.sfxVolume);
-			Run(4);
+			Hold(L.SpawnX + 8, 1, 1.3f);
+			Assert.Equal(L.SpawnX, Player.transform.position.x, 1);
+			Run(3);
 			Assert.False(intro);
 			Assert.Equal(1, GameConstants.sfxVolume);
 
@@ -275,7 +294,7 @@ namespace Lorratro.Tests
 		}
 
 		[Fact]
-		public void LevelObjects_PlatformCyclesTrapHidesUnderThePlayerLockedDoorStaysShutGuardsCrossLasers()
+		public void LevelObjects_PlatformCyclesTrapHidesUnderThePlayerLockedDoorStaysShutAGuardHoldsTheLaserOff()
 		{
 			Boot(null, 6.5f);
 			var platform = One<DisapearingPlatformView>();
@@ -295,11 +314,16 @@ namespace Lorratro.Tests
 			Assert.True(trap.enabled);
 			Assert.True(One<DoorView>().doorBody.GetComponent<Collider2D>().enabled);
 
-			Run(5.5f);
-			var overlay = One<AlertOverlayView>().gameObject;
-			Assert.False(overlay.activeSelf);
-			Put(One<SentryView>(), L.LaserX);
-			Assert.False(overlay.activeSelf);
+			var beam = Named("LaserBeam");
+			var guard = One<StationaryView>();
+			Until(() => !beam.activeSelf, 2 * L.LaserSeconds, "the laser's off phase");
+			Until(() => beam.activeSelf, L.LaserSeconds + 1, "its on phase");
+			Put(guard, L.LaserX);
+			Run(1);
+			Assert.False(beam.activeSelf);
+			Put(guard, L.GuardX);
+			Assert.True(beam.activeSelf);
+			Until(() => !beam.activeSelf, L.LaserSeconds, "the off phase that follows");
 		}
 
 		[Fact]
@@ -325,6 +349,10 @@ namespace Lorratro.Tests
 			Assert.Equal("Music Off", pause.musicText.text);
 			Assert.Equal("Sound FX Off", pause.sfxText.text);
 			Assert.Equal("Captions Off", pause.captionsToggleText.text);
+
+			Saved("levelUnlocked", 2);
+			Play();
+			Assert.Equal("Level 3", One<GameUIView>().levelNumber.text);
 		}
 
 		[Fact]

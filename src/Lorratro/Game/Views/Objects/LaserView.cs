@@ -89,6 +89,7 @@ namespace Lorratro.Game.Views.Objects
         public override void Interact()
         {
             SetLaser(false);
+            lastSwitchTime = Mathf.Min(lastSwitchTime, Time.time - duration);
         }
 
         void SetLaser(bool value)
@@ -127,6 +128,7 @@ namespace Lorratro.Game.Views.Objects
             {
                 // An enemy entering turns the beam off until it leaves.
                 SetLaser(false);
+                enabled = false;
             }
         }
 
@@ -135,6 +137,7 @@ namespace Lorratro.Game.Views.Objects
             if (other.tag == TagConstants.ENEMY)
             {
                 SetLaser(true);
+                enabled = true;
             }
         }
     }
