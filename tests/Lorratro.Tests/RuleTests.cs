@@ -1,9 +1,12 @@
 // The rules and branches the level jobs rest on, related cases grouped in one test each.
+using System.Linq;
 using UnityEngine;
+using Lorratro.Game.Behaviours.Gadgets;
 using Lorratro.Game.Model;
 using Lorratro.Game.Signals;
 using Lorratro.Game.Views.Characters.AI;
 using Lorratro.Game.Views.Characters.Players;
+using Lorratro.Game.Views.Characters.Players.Gadgets;
 using Lorratro.Game.Views.Global;
 using Lorratro.Main.Model;
 using Xunit;
@@ -115,6 +118,26 @@ namespace Lorratro.Tests
 			Tap(Player.transform.position.x + 0.5f, y + 4);
 			Assert.Equal("jump", body.animator.lastTrigger);
 			Assert.True(Player.transform.position.y > y + 0.3f);
+		}
+
+		[Fact]
+		public void UnlimitedAmmunitionFiresEveryTimeAndEachBombThrowsAGrenade()
+		{
+			Boot(null, 0);
+			Host.GetPrefab(Prefabs.DanceRay).GetComponent<GadgetBehaviour>().ammunition = -1;
+			Host.GetPrefab(Prefabs.EmpBombBag).GetComponent<GadgetBehaviour>().ammunition = -1;
+			Run(2);
+			UntilPlay();
+			int effects = All<ParticleSystem>().Count();
+			for (int shot = 1; shot <= 2; shot++)
+			{
+				Do("press DanceButton");
+				Run(0.3f);
+				Assert.Equal(effects + shot, All<ParticleSystem>().Count());
+				Do("press EMPButton");
+				Run(0.3f);
+				Assert.Equal(shot, All<GrenadeView>().Count(grenade => grenade.gameObject.activeSelf));
+			}
 		}
 
 		[Fact]

@@ -37,7 +37,8 @@ namespace Lorratro.Codebreaker.Controllers
 			// Notify other models that the game is ready
 			newGameReadySignal.Dispatch();
 			
-			// Go straight to the intro
+			// Go straight to the intro; nothing is left to wait for
+			Release();
 			playIntroSignal.Dispatch();
 		}
 

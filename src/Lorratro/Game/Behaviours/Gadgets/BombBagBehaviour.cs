@@ -32,9 +32,16 @@ namespace Lorratro.Game.Behaviours.Gadgets
             base.Fire(direction);
             if (ammunition > 0 || ammunition == -1)
             {
+                // Unlimited ammunition (-1) has no pool, so each throw makes its grenade here.
+                if (ammunition == -1)
+                {
+                    GameObject grenadeObject = Instantiate(grenade.gameObject) as GameObject;
+                    grenadeObject.transform.parent = transform.parent.parent.parent;
+                    grenades.Push(grenadeObject.GetComponent<GrenadeView>());
+                }
                 StartCoroutine(Shoot(direction));
-                // Decremented at once, although the grenade leaves 0.15 s later.
-                ammunition--;
+                // Decremented at once, although the grenade leaves 0.15 s later; -1 stays.
+                if (ammunition > 0) ammunition--;
             }
         }
 

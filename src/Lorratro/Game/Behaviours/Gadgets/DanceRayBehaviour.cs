@@ -20,7 +20,7 @@ namespace Lorratro.Game.Behaviours.Gadgets
             if (ammunition > 0 || ammunition == -1)
             {
                 StartCoroutine("Shoot", direction);
-                ammunition--;
+                if (ammunition > 0) ammunition--;
             }
         }
 

@@ -19,8 +19,8 @@ namespace Lorratro.Game.Behaviours.Gadgets
             base.Fire(direction);
             if (ammunition > 0 || ammunition == -1)
             {
-                // Decremented before the coroutine; the flash itself appears 0.15 s later.
-                ammunition--;
+                // Decremented before the coroutine (-1 stays); the flash itself appears 0.15 s later.
+                if (ammunition > 0) ammunition--;
                 StartCoroutine("Shoot", direction);
             }
         }
@@ -37,12 +37,12 @@ namespace Lorratro.Game.Behaviours.Gadgets
 
             float fieldOfView = 20f;
             Vector2 angle = new Vector2();
-            // Nine rays fan from +20° to -20° in 5° steps: i=0 gives 20°, i=8 gives -20°.
+            // Nine rays fan from +20° to -20° of the facing side in 5° steps: i=0 gives 20°, i=8 gives -20°.
             for (int i = 0; i < 9; i++)
             {
-                angle.x = Mathf.Cos(Mathf.Deg2Rad * (fieldOfView - i * fieldOfView / 4f));
+                angle.x = Mathf.Cos(Mathf.Deg2Rad * (fieldOfView - i * fieldOfView / 4f)) * direction.x;
                 angle.y = Mathf.Sin(Mathf.Deg2Rad * (fieldOfView - i * fieldOfView / 4f));
-                RaycastHit2D hit = Physics2D.Raycast(transform.position, angle, 6f * direction.x, layerMask);
+                RaycastHit2D hit = Physics2D.Raycast(transform.position, angle, 6f, layerMask);
                 // An enemy crossed by several rays gets Hit once per ray.
                 if (hit.collider != null && hit.collider.GetComponent<EnemyView>() != null)
                 {

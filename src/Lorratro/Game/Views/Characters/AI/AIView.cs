@@ -175,10 +175,10 @@ namespace Lorratro.Game.Views.Characters.AI
         {
             // Eyes come back on screen entry only if the enemy is not disabled; Activate handles
             // the disabled case.
+            isVisible = true;
             if (active)
             {
                 eyes.SetActive(true);
-                isVisible = true;
 
             }
 

@@ -75,6 +75,10 @@ namespace Lorratro.Game.Views.Characters.AI
                 {
                     musicNote.eulerAngles = new Vector3(0, 180, 0);
                 }
+                else
+                {
+                    musicNote.eulerAngles = Vector3.zero;
+                }
             }
 
             this.Deactivate();
