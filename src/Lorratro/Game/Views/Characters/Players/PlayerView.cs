@@ -67,13 +67,13 @@ namespace Lorratro.Game.Views.Characters.Players
 			{
                 // Each prefab's slot in the list is replaced by its instance, so init must run
                 // once. A second pass would clone the clones.
-                GadgetBehaviour g = UnityEngine.Object.Instantiate(gadgets[i]) as GadgetBehaviour;
-                g.transform.parent = body.transform;
+                GadgetBehaviour gadget = UnityEngine.Object.Instantiate(gadgets[i]) as GadgetBehaviour;
+                gadget.transform.parent = body.transform;
                 // The prefab's world position is used as the local offset under the body.
-                g.transform.localPosition = gadgets[i].transform.position;
-                g.InitializeGadget(); //Setup values that are important for the single instance
-				g.SetPlayer(this);
-				gadgets[i] = g;
+                gadget.transform.localPosition = gadgets[i].transform.position;
+                gadget.InitializeGadget(); //Setup values that are important for the single instance
+				gadget.SetPlayer(this);
+				gadgets[i] = gadget;
 			}
 			// OnRemove unsubscribes this handler. Keep the two in step or the controller keeps a
 			// reference to a removed view.
@@ -122,7 +122,7 @@ namespace Lorratro.Game.Views.Characters.Players
                     currentVelocity.x = 0;
                     currentVelocity.y = 0;
                 }
-                currentVelocity.y += (float)gravity * Time.deltaTime;
+                currentVelocity.y += gravity * Time.deltaTime;
                 controller.move(currentVelocity * Time.deltaTime);
             }
 
@@ -186,7 +186,7 @@ namespace Lorratro.Game.Views.Characters.Players
 			if(controller.isGrounded  || (gravity > 0 && controller.collisionState.above))
 				currentVelocity.y = 0;
 
-            currentVelocity.y += (float)gravity * Time.deltaTime;
+            currentVelocity.y += gravity * Time.deltaTime;
 
 			InputTypes input = GetPlayerInput();
 			// Cancel action if landing
@@ -199,7 +199,7 @@ namespace Lorratro.Game.Views.Characters.Players
                     currentSpeed = walkSpeed;
 
 					// Set game direction to mouseclick with BIG threshold
-                    RaycastHit2D rightHit = Physics2D.Raycast(touchPosition, -Vector2.up, 200, layerMask);
+                    RaycastHit2D groundHit = Physics2D.Raycast(touchPosition, -Vector2.up, 200, layerMask);
                     if (touchPosition.x > transform.position.x)
 					{
                         direction = Vector2.right;
@@ -212,7 +212,7 @@ namespace Lorratro.Game.Views.Characters.Players
 					// the player jumps at any horizontal distance. Ground under the tap more than
 					// 0.5 above the feet jumps only within 3.5 horizontally.
 					if (((touchPosition.y -transform.position.y) > 3.5f) 
-						|| (rightHit && (rightHit.point.y - transform.position.y) > 0.5f)
+						|| (groundHit && (groundHit.point.y - transform.position.y) > 0.5f)
 						&& Mathf.Abs(touchPosition.x - transform.position.x) < 3.5f)
                     {
                         if(controller.isGrounded)
@@ -313,22 +313,22 @@ namespace Lorratro.Game.Views.Characters.Players
 			//Keep player on track with RayCasts
 			if (!fixedDistance)
             {
-				RaycastHit2D rightHit = Physics2D.Raycast(touchPosition, -Vector2.up, 200, layerMask);
-				if (rightHit)
-					touchPosition = rightHit.point;
+				RaycastHit2D groundHit = Physics2D.Raycast(touchPosition, -Vector2.up, 200, layerMask);
+				if (groundHit)
+					touchPosition = groundHit.point;
             }
 
 			// Horizontal travel is capped at ±2.5 units.
 			float amountToMove = Mathf.Clamp(touchPosition.x - transform.position.x, -xJumpBounds, xJumpBounds);
 			float distance = touchPosition.y - transform.position.y;
 			//Static jump height
-            float h = -jump / gravity;
+            float riseTime = -jump / gravity;
             float peakHeight = Mathf.Pow(-jump, 2) / (2 * -gravity);
             // This is the rise time plus the fall time from the peak to the target height. For a
             // target at the same height: sqrt(1.41 / 10) + 0.375 ≈ 0.75 s, so 2.5 units gives
             // about 3.33 units/s. A target above the peak gives NaN, and the code falls back to
             // the current speed.
-            float time = Mathf.Sqrt((distance - peakHeight) / (0.5f * gravity)) + h;
+            float time = Mathf.Sqrt((distance - peakHeight) / (0.5f * gravity)) + riseTime;
 
 			if (!float.IsNaN(time) && !fixedDistance)
                 currentVelocity.x = amountToMove / time;
@@ -582,13 +582,13 @@ namespace Lorratro.Game.Views.Characters.Players
                                            tweenLocation[0].y,
                                            transform.position.z);
 
-            Hashtable args1 = new Hashtable();
-            args1.Add("path", tweenLocation);
-            args1.Add("time", 0.25f);
-            args1.Add("easetype", iTween.EaseType.linear);
-            args1.Add("oncomplete", "ClimbLedgeComplete");
+            Hashtable tweenArgs = new Hashtable();
+            tweenArgs.Add("path", tweenLocation);
+            tweenArgs.Add("time", 0.25f);
+            tweenArgs.Add("easetype", iTween.EaseType.linear);
+            tweenArgs.Add("oncomplete", "ClimbLedgeComplete");
 
-            iTween.MoveTo(gameObject, args1);
+            iTween.MoveTo(gameObject, tweenArgs);
 			// CLIMBING_LEDGE has no control branch, so input is dead until iTween calls
 			// ClimbLedgeComplete.
 			SetState(PlayerState.CLIMBING_LEDGE);
