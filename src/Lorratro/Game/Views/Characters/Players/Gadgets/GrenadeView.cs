@@ -119,15 +119,15 @@ namespace Lorratro.Game.Views.Characters.Players.Gadgets
                 direction.x = Mathf.Cos((360 + transform.eulerAngles.z - i * 360/18) * Mathf.Deg2Rad);
                 direction.y = Mathf.Sin((360 + transform.eulerAngles.z - i * 360/18) * Mathf.Deg2Rad);
                 // LinecastAll has no layer mask here, so walls do not block the stun.
-                RaycastHit2D[] ray = Physics2D.LinecastAll(transform.position, transform.position + (direction * light.lightRadius));
+                RaycastHit2D[] hits = Physics2D.LinecastAll(transform.position, transform.position + (direction * light.lightRadius));
 
-                if (ray.Length > 0)
+                if (hits.Length > 0)
                 {
-                    for (int j = 0; j < ray.Length; j++)
+                    for (int j = 0; j < hits.Length; j++)
                     {
-                        if (ray[j])
+                        if (hits[j])
                         {
-                            RaycastHit2D hit = ray[j];
+                            RaycastHit2D hit = hits[j];
 
                             if (hit.collider.tag == TagConstants.PLAYER || hit.collider.tag == TagConstants.ENEMY)
                             {
