@@ -78,8 +78,8 @@ namespace Lorratro.Game.Views.Characters.AI
             // steps of fieldOfView/4; with 20 degrees, offsets run +20, +15, ... -20.
             for (int i = 0; i < 9; i++)
             {
-                direction.x = Mathf.Cos((fieldOfView + eyes.transform.eulerAngles.z - (float)i * fieldOfView / 4) * Mathf.Deg2Rad);
-                direction.y = Mathf.Sin((fieldOfView + eyes.transform.eulerAngles.z - (float)i * fieldOfView / 4) * Mathf.Deg2Rad);
+                direction.x = Mathf.Cos((fieldOfView + eyes.transform.eulerAngles.z - i * fieldOfView / 4) * Mathf.Deg2Rad);
+                direction.y = Mathf.Sin((fieldOfView + eyes.transform.eulerAngles.z - i * fieldOfView / 4) * Mathf.Deg2Rad);
 				hit = Physics2D.Raycast(eyes.transform.position, direction, sightRange, layerMask);
 				// The layer mask decides what blocks sight; only a first hit tagged as player
 				// counts.
