@@ -41,38 +41,38 @@ namespace Lorratro.Codebreaker.Controllers
 		/// </summary>
 		void LoadDisplayCharacters ()
 		{
-			var randomCharacters = new System.Collections.Generic.List<Sprite>();
+			var characterSprites = new System.Collections.Generic.List<Sprite>();
 			foreach (Sprite characterSprite in configModel.ConfigAsset.row1CharactersEasy)
 			{
-				randomCharacters.Add(characterSprite);
+				characterSprites.Add(characterSprite);
 			}
 
 			if (difficultyModel.IsHardMode)
 			{
-				randomCharacters.Add(configModel.ConfigAsset.row1CharacterHard);
+				characterSprites.Add(configModel.ConfigAsset.row1CharacterHard);
 			}
 
 			foreach (Sprite characterSprite in configModel.ConfigAsset.row2CharactersEasy)
 			{
-				randomCharacters.Add(characterSprite);
+				characterSprites.Add(characterSprite);
 			}
 
 			if (difficultyModel.IsHardMode)
 			{
-				randomCharacters.Add(configModel.ConfigAsset.row2CharacterHard);
+				characterSprites.Add(configModel.ConfigAsset.row2CharacterHard);
 			}
 
 			foreach (Sprite characterSprite in configModel.ConfigAsset.row3CharactersEasy)
 			{
-				randomCharacters.Add(characterSprite);
+				characterSprites.Add(characterSprite);
 			}
 
 			if (difficultyModel.IsHardMode)
 			{
-				randomCharacters.Add(configModel.ConfigAsset.row3CharacterHard);
+				characterSprites.Add(configModel.ConfigAsset.row3CharacterHard);
 			}
 
-			displayView.LoadCharacterSprites(randomCharacters);
+			displayView.LoadCharacterSprites(characterSprites);
 		}
 
 		void LoadKeypadCharacters ()
