@@ -23,8 +23,7 @@ namespace Lorratro.Codebreaker.Controllers
 			{
 				// Indexes run from 0 to NumInputs - 1 and may repeat. A CodeLength of zero leaves
 				// the list empty.
-				int randomNum = Random.Range(0, codeModel.NumInputs);
-				codeModel.SequenceCharacterIndexes.Add(randomNum);
+				codeModel.SequenceCharacterIndexes.Add(Random.Range(0, codeModel.NumInputs));
 			}
 		}
 	}
