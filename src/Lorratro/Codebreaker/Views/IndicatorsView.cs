@@ -12,7 +12,7 @@ namespace Lorratro.Codebreaker.Views
 
 		private void Awake()
 		{
-			GetRoundIndicatorGameObjects();
+			GetStrikeIndicatorAnims();
 		}
 
 		internal void Init()
@@ -20,7 +20,7 @@ namespace Lorratro.Codebreaker.Views
 
 		}
 
-		private void GetRoundIndicatorGameObjects()
+		private void GetStrikeIndicatorAnims()
 		{
 			_strikeIndicatorAnims = new List<Animator>();
 			foreach (Transform child in transform)
