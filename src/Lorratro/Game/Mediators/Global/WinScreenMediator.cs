@@ -4,6 +4,7 @@ using Lorratro.Game.Views.Global;
 using Lorratro.Main.Model;
 using Lorratro.Main.Signals;
 using Lorratro.Game.Model;
+using UnityConstants;
 
 namespace Lorratro.Game.Mediators.Global
 {
@@ -74,7 +75,7 @@ namespace Lorratro.Game.Mediators.Global
         private void NextLevel()
         {
             levelModel.currentLevel++;
-            loadLevelSignal.Dispatch(new int[] { 3, -1, 4 }, new string[] { string.Empty, "Level " + (levelModel.currentLevel + 1), string.Empty });
+            loadLevelSignal.Dispatch(new int[] { Scenes.MainGame, -1, Scenes.Minigame }, new string[] { string.Empty, "Level " + (levelModel.currentLevel + 1), string.Empty });
         }
 
         /// <summary>
@@ -82,7 +83,7 @@ namespace Lorratro.Game.Mediators.Global
         /// </summary>
         private void ReplayLevel()
         {
-            loadLevelSignal.Dispatch(new int[] { 3, -1, 4 }, new string[] { string.Empty, "Level " + (levelModel.currentLevel + 1), string.Empty });
+            loadLevelSignal.Dispatch(new int[] { Scenes.MainGame, -1, Scenes.Minigame }, new string[] { string.Empty, "Level " + (levelModel.currentLevel + 1), string.Empty });
         }
 
         private void LoadLevel(int[] sceneNumber, string[] sceneString)
