@@ -17,11 +17,11 @@ namespace Lorratro.Game.Controllers {
 
         public override void Execute()
         {
-            GameObject go = Object.Instantiate(gameModel.levelData.cutscenePrefab) as GameObject;
+            GameObject cutscene = Object.Instantiate(gameModel.levelData.cutscenePrefab) as GameObject;
 
             // A scene object with this exact name must exist when the cutscene starts.
             GameObject container = GameObject.Find("CutsceneContainer");
-            go.transform.parent = container.transform;
+            cutscene.transform.parent = container.transform;
            
         }
     }
