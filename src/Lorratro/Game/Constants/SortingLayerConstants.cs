@@ -9,7 +9,7 @@ namespace Lorratro.Game.Constants {
         public static string INTERACTABLE = "Interactable";
         public static string PLAYER = "Player";
         public static string INFRONTOFPLAYER = "InFrontOfPlayer";
-        public static string GORUND = "Ground";
+        public static string GROUND = "Ground";
         public static string ENEMY = "Enemy";
         public static string UI = "UI";
     }

@@ -12,7 +12,7 @@ namespace Lorratro.Game.Controllers {
         public IGame gameModel { get; set; }
 
         [Inject]
-        public LevelLoadedSignal levelLoadedSingal { get; set; }
+        public LevelLoadedSignal levelLoadedSignal { get; set; }
 
         [Inject]
         public StartCutsceneSignal startCutsceneSignal { get; set; }
@@ -28,7 +28,7 @@ namespace Lorratro.Game.Controllers {
             }
             else
             {
-                levelLoadedSingal.Dispatch();
+                levelLoadedSignal.Dispatch();
             }
         }
     }
