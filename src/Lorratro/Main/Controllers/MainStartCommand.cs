@@ -32,7 +32,7 @@ namespace Lorratro.Main.Controllers
 			// After the last level is cleared, levelUnlocked is one past it, so the last level
 			// opens again.
 			levelModel.currentLevel = System.Math.Min(playerModel.levelUnlocked, playerModel.levelStars.Count - 1);
-			loadLevelSignal.Dispatch(new int[] { 3, -1, 4 }, new string[] { string.Empty, "Level " + (levelModel.currentLevel + 1), string.Empty });
+			loadLevelSignal.Dispatch(new int[] { UnityConstants.Scenes.MainGame, -1, UnityConstants.Scenes.Minigame }, new string[] { string.Empty, "Level " + (levelModel.currentLevel + 1), string.Empty });
 		}
 	}
 }
