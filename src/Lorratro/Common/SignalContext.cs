@@ -36,8 +36,7 @@ namespace Lorratro.Common
 		{
 			// Base launch runs first so bindings exist before StartSignal is dispatched.
 			base.Launch();
-			var startSignal = injectionBinder.GetInstance<StartSignal>();
-			startSignal.Dispatch();
+			injectionBinder.GetInstance<StartSignal>().Dispatch();
 		}
 
 		protected override void mapBindings()

@@ -11,19 +11,19 @@ namespace Lorratro.Common.Util
 		[Inject(ContextKeys.CONTEXT_VIEW)]
 		public GameObject contextView { get; set; }
 
-		private RoutineRunnerBehaviour mb;
+		private RoutineRunnerBehaviour runnerBehaviour;
 
 		[PostConstruct]
 		public void PostConstruct()
 		{
 			// Runs after injection, so contextView is set; coroutines stop if that GameObject is
 			// destroyed or deactivated.
-			mb = contextView.AddComponent<RoutineRunnerBehaviour>();
+			runnerBehaviour = contextView.AddComponent<RoutineRunnerBehaviour>();
 		}
 
 		public Coroutine StartCoroutine(IEnumerator routine)
 		{
-			return mb.StartCoroutine(routine);
+			return runnerBehaviour.StartCoroutine(routine);
 		}
 	}
 
