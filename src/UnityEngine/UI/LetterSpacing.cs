@@ -47,7 +47,7 @@ namespace UnityEngine.UI
 			// 4 units per letter.
 			var letterSpacing = spacing * text.fontSize / 100f ;
 			
-			var yOffset = 0f;
+			var alignmentFactor = 0f;
 			var count = 0;
 			
 			// Holds the fraction of a line's added width to shift it back by: 0 for left, 0.5 for
@@ -56,17 +56,17 @@ namespace UnityEngine.UI
 			case TextAnchor.UpperLeft:
 			case TextAnchor.MiddleLeft:
 			case TextAnchor.LowerLeft:
-				yOffset = 0.0f;
+				alignmentFactor = 0.0f;
 				break;
 			case TextAnchor.UpperCenter:
 			case TextAnchor.MiddleCenter:
 			case TextAnchor.LowerCenter:
-				yOffset = 0.5f;
+				alignmentFactor = 0.5f;
 				break;
 			case TextAnchor.UpperRight:
 			case TextAnchor.MiddleRight:
 			case TextAnchor.LowerRight:
-				yOffset = 1.0f;
+				alignmentFactor = 1.0f;
 				break;
 			default:
 				break;
@@ -77,7 +77,7 @@ namespace UnityEngine.UI
 				var line = lines[i];
 				// For 5 letters at 4 units, centred: 4 gaps × 4 × 0.5 = 8 units left, which keeps
 				// the line centred.
-				var xOffset = ( ( line.Length - 1 ) * letterSpacing ) * yOffset;
+				var xOffset = ( ( line.Length - 1 ) * letterSpacing ) * alignmentFactor;
 				
 				for(int j = 0; j < line.Length; j++) {
 
