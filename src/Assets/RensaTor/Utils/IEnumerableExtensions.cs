@@ -19,10 +19,10 @@ namespace Assets.RensaTor.Utils
 		/// <summary>
 		/// Also passes each item's zero-based index.
 		/// </summary>
-		public static void Each<T>(this IEnumerable<T> ie, Action<T, int> action)
+		public static void Each<T>(this IEnumerable<T> enumeration, Action<T, int> action)
 		{
 			var i = 0;
-			foreach (var e in ie) action(e, i++);
+			foreach (var item in enumeration) action(item, i++);
 		}
 	}
 }
