@@ -9,9 +9,9 @@ public class ConvertCollidersForPolyNav : MonoBehaviour {
 	
 		var edgeCols = GetComponent<tk2dTileMap>().renderData.GetComponentsInChildren<EdgeCollider2D>();
 
-		edgeCols.Each(x => {
+		edgeCols.Each(edgeCollider => {
 
-			var parent = x.gameObject;
+			var parent = edgeCollider.gameObject;
 
 			// At local zero, the copied points, which are in local space, line up with the edge
 			// collider's.
@@ -24,10 +24,10 @@ public class ConvertCollidersForPolyNav : MonoBehaviour {
 
 			var poly = child.AddComponent<PolygonCollider2D>();
 
-			poly.points = x.points;
+			poly.points = edgeCollider.points;
 
 			// Removed immediately so only the polygon remains.
-			DestroyImmediate(x);
+			DestroyImmediate(edgeCollider);
 		});
 
 	}
