@@ -2,12 +2,12 @@ using UnityEngine;
 
 public class restoreStone : MonoBehaviour {
 
-	Vector3 pos;
+	Vector3 startPosition;
 	Vector3 instancePos;
 	// Use this for initialization
 	void Start () {
 		// Start position is kept so a fallen stone can be reset.
-		pos = gameObject.transform.position;
+		startPosition = gameObject.transform.position;
 	}
 	
 	// Update is called once per frame
@@ -15,7 +15,7 @@ public class restoreStone : MonoBehaviour {
 		instancePos = gameObject.transform.position;
 		// Below y -30 it goes back to the start with zero velocity.
 		if(instancePos.y < -30){
-				gameObject.transform.position = pos;
+				gameObject.transform.position = startPosition;
 				gameObject.rigidbody2D.velocity = Vector3.zero;
 			}
 	}
