@@ -11,8 +11,8 @@ public class rotate : MonoBehaviour {
 	void Update () {
 		// Turns 2 degrees per frame, so speed follows frame rate: 60 fps gives 120 degrees a
 		// second.
-		Vector3 temp = transform.localEulerAngles;
-		temp.z += 2.0f;
-		transform.localEulerAngles = temp;
+		Vector3 angles = transform.localEulerAngles;
+		angles.z += 2.0f;
+		transform.localEulerAngles = angles;
 	}
 }
