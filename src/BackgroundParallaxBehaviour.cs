@@ -8,14 +8,14 @@ public class BackgroundParallaxBehaviour : MonoBehaviour
 	Vector2 bounds;
 	Vector3 startPosition;
 	Vector3 lastPosition;
-	Vector3 movement;
+	Vector3 newLocalPosition;
 
 	void Awake ()
 	{
 		transform = GetComponent<Transform>();
 		sprite = GetComponent<SpriteRenderer>();
 
-		movement = new Vector3();
+		newLocalPosition = new Vector3();
 
 		float cameraRadius = Camera.main.camera.orthographicSize;
 		float horzClamp = cameraRadius * Screen.width / Screen.height;
@@ -30,12 +30,12 @@ public class BackgroundParallaxBehaviour : MonoBehaviour
 		// own shift, because lastPosition is taken after that shift.
 		float xDiff = (transform.position.x - lastPosition.x) * parallaxStrength.x;
 		float yDiff = (transform.position.y - lastPosition.y) * parallaxStrength.y;
-		movement.Set(transform.localPosition.x + xDiff, transform.localPosition.y + yDiff, transform.localPosition.z);
+		newLocalPosition.Set(transform.localPosition.x + xDiff, transform.localPosition.y + yDiff, transform.localPosition.z);
 
-		movement.x = Mathf.Clamp(movement.x, -bounds.x, bounds.x);
-		movement.y = Mathf.Clamp(movement.y, -bounds.y, bounds.y);
+		newLocalPosition.x = Mathf.Clamp(newLocalPosition.x, -bounds.x, bounds.x);
+		newLocalPosition.y = Mathf.Clamp(newLocalPosition.y, -bounds.y, bounds.y);
 
-		transform.localPosition = movement;
+		transform.localPosition = newLocalPosition;
 		lastPosition = transform.position;
 	}
 	
