@@ -27,7 +27,7 @@ namespace Lorratro.Game.Behaviours.Gadgets
 			{
 				// Short upward probe from the hook; when it no longer touches the layer mask, the
 				// player re-equips this gadget to drop off.
-				RaycastHit2D hit = Physics2D.Raycast((Vector2)hook.transform.position, Vector2.up, 0.1f, (int)layerMask);
+				RaycastHit2D hit = Physics2D.Raycast(hook.transform.position, Vector2.up, 0.1f, layerMask);
 				if (!hit) player.EquipGadget(this);
 			}
 		}
@@ -51,7 +51,7 @@ namespace Lorratro.Game.Behaviours.Gadgets
 			if (inUse) return;
 			base.Fire(direction);
 			// Fire at nothing and the gadget is simply re-equipped, with no hook shown.
-			RaycastHit2D hit = Physics2D.Raycast((Vector2)transform.position, direction, 10.0f, (int)layerMask);
+			RaycastHit2D hit = Physics2D.Raycast(transform.position, direction, 10.0f, layerMask);
 			if (hit)
 			{
 				ammunition = 1;
@@ -80,7 +80,7 @@ namespace Lorratro.Game.Behaviours.Gadgets
 		{
 			// Travel time at 13 units per second; a 6.5 unit shot takes 0.5s out and 0.5s to pull
 			// up.
-			float time = Vector3.Distance((Vector3)hitPoint, player.gameObject.transform.position) / 13f;
+			float time = Vector3.Distance(hitPoint, player.gameObject.transform.position) / 13f;
 			audio.volume = GameConstants.sfxVolume;
 
 			yield return new WaitForSeconds(0.1f);
