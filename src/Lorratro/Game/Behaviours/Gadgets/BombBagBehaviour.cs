@@ -22,8 +22,7 @@ namespace Lorratro.Game.Behaviours.Gadgets
                 // Needs three ancestors; grenades sit there, outside the bag's hierarchy, so they
                 // don't move with it.
                 grenadeObject.transform.parent = transform.parent.parent.parent;
-                GrenadeView grenadeView = grenadeObject.GetComponent<GrenadeView>();
-                grenades.Push(grenadeView);
+                grenades.Push(grenadeObject.GetComponent<GrenadeView>());
             }
         }
 
