@@ -36,13 +36,13 @@ namespace Lorratro.Game.Behaviours.Gadgets
             light.gameObject.SetActive(true);
 
             float fieldOfView = 20f;
-            Vector2 angle = new Vector2();
+            Vector2 rayDirection = new Vector2();
             // Nine rays fan from +20° to -20° of the facing side in 5° steps: i=0 gives 20°, i=8 gives -20°.
             for (int i = 0; i < 9; i++)
             {
-                angle.x = Mathf.Cos(Mathf.Deg2Rad * (fieldOfView - i * fieldOfView / 4f)) * direction.x;
-                angle.y = Mathf.Sin(Mathf.Deg2Rad * (fieldOfView - i * fieldOfView / 4f));
-                RaycastHit2D hit = Physics2D.Raycast(transform.position, angle, 6f, layerMask);
+                rayDirection.x = Mathf.Cos(Mathf.Deg2Rad * (fieldOfView - i * fieldOfView / 4f)) * direction.x;
+                rayDirection.y = Mathf.Sin(Mathf.Deg2Rad * (fieldOfView - i * fieldOfView / 4f));
+                RaycastHit2D hit = Physics2D.Raycast(transform.position, rayDirection, 6f, layerMask);
                 // An enemy crossed by several rays gets Hit once per ray.
                 if (hit.collider != null && hit.collider.GetComponent<EnemyView>() != null)
                 {
