@@ -44,18 +44,18 @@ namespace Lorratro.Game.Behaviours {
                         // Over a masked object the sprite stays enabled but fully transparent.
                         sprite.enabled = true;
                         iTween.Stop(gameObject);
-                        Color c = sprite.color;
-                        c.a = 0.0f;
-                        sprite.color = c;
+                        Color color = sprite.color;
+                        color.a = 0.0f;
+                        sprite.color = color;
                     }
                     else
                     {
                         // Over empty space the sprite is shown fully opaque.
                         sprite.enabled = true;
                         iTween.Stop(gameObject);
-                        Color c = sprite.color;
-                        c.a = 1.0f;
-                        sprite.color = c;
+                        Color color = sprite.color;
+                        color.a = 1.0f;
+                        sprite.color = color;
                     }
                 }
                 else if (Input.GetMouseButtonUp(0) && !hit)
@@ -69,9 +69,9 @@ namespace Lorratro.Game.Behaviours {
         {
             sprite.enabled = true;
             iTween.Stop(gameObject);
-            Color c = sprite.color;
-            c.a = 1.0f;
-            sprite.color = c;
+            Color color = sprite.color;
+            color.a = 1.0f;
+            sprite.color = color;
         }
 
         /// <summary>
@@ -95,9 +95,9 @@ namespace Lorratro.Game.Behaviours {
         /// </summary>
         void AlphaObject(float newValue)
         {
-            Color c = sprite.color;
-            c.a = newValue;
-            sprite.color = c;
+            Color color = sprite.color;
+            color.a = newValue;
+            sprite.color = color;
         }
 
         void HideObject()
