@@ -17,7 +17,7 @@ namespace Lorratro.Game.Views.Objects
         public float duration;
 
         tk2dSprite sprite;
-        Vector2 angle;
+        Vector2 beamDirection;
         Vector2 currentScale;
         BoxCollider2D boxCollider;
         float currentDistance;
@@ -33,11 +33,11 @@ namespace Lorratro.Game.Views.Objects
         internal void init()
         {
             sprite = GetComponent<tk2dSprite>();
-            angle = new Vector2();
+            beamDirection = new Vector2();
             // Aims along the emitter's local up axis; the scale signs flip the beam to match
             // mirrored emitters.
-            angle.x = Mathf.Cos(Mathf.Deg2Rad * (90 + transform.eulerAngles.z) * transform.localScale.x);
-            angle.y = Mathf.Sin(Mathf.Deg2Rad * (90 + transform.eulerAngles.z) * transform.localScale.y);
+            beamDirection.x = Mathf.Cos(Mathf.Deg2Rad * (90 + transform.eulerAngles.z) * transform.localScale.x);
+            beamDirection.y = Mathf.Sin(Mathf.Deg2Rad * (90 + transform.eulerAngles.z) * transform.localScale.y);
             currentScale = Vector2.one;
             boxCollider = GetComponent<BoxCollider2D>();
             lastSwitchTime = Time.time;
@@ -67,7 +67,7 @@ namespace Lorratro.Game.Views.Objects
 
         void ShootLaser()
         {
-            RaycastHit2D hit = Physics2D.Raycast(beam.transform.position, angle, 100, layerMask);
+            RaycastHit2D hit = Physics2D.Raycast(beam.transform.position, beamDirection, 100, layerMask);
 
             if (hit)
             {
