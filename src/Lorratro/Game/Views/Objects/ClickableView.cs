@@ -68,10 +68,10 @@ namespace Lorratro.Game.Views.Objects
             }
         }
 
-        protected void PlayerEnterRange(PlayerView p)
+        protected void PlayerEnterRange(PlayerView playerView)
         {
             playerInRange = true;
-            player = p;
+            player = playerView;
             if (glow != null)
                 glow.SetActive(true);
 
