@@ -85,7 +85,7 @@ namespace Lorratro.Game.Views.Objects
             foreach(Renderer sprite in sprites)
             {
                 // Sets the sorting layer by its raw ID.
-                sprite.sortingLayerID = 7;
+                sprite.sortingLayerID = UnityConstants.SortingLayers.InFrontOfPlayer;
             }
             animator.SetTrigger("close");
             yield return new WaitForSeconds(0.25f);
