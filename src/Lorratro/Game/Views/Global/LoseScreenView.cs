@@ -47,7 +47,7 @@ namespace Lorratro.Game.Views.Global
             Time.timeScale = 1;
             // Same load request as the pause and win menus send, level index 2 with an empty
             // string.
-            loadLevelSignal.Dispatch(new int[1] { 2 }, new string[1] { string.Empty });
+            loadLevelSignal.Dispatch(new int[1] { UnityConstants.Scenes.MainMenu }, new string[1] { string.Empty });
         }
 
         public void Tutorial()

@@ -89,7 +89,7 @@ namespace Lorratro.Game.Views.Global
         public void Menu()
         {
             Time.timeScale = 1;
-            loadLevelSignal.Dispatch(new int[1] { 2 }, new string[1] { string.Empty });
+            loadLevelSignal.Dispatch(new int[1] { UnityConstants.Scenes.MainMenu }, new string[1] { string.Empty });
         }
     }
 }
