@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using strange.extensions.signal.impl;
 using strange.extensions.mediation.impl;
 using Lorratro.Game.Views.Characters.Players;
+using Lorratro.Main.Model;
 
 namespace Lorratro.Game.Views.Global
 {
@@ -35,7 +36,7 @@ namespace Lorratro.Game.Views.Global
 
             // At level 24 the next-level button is greyed to 78% grey at half alpha and can't be
             // pressed.
-            if(levelNumber == 24)
+            if(levelNumber == PlayerModel.LEVEL_COUNT)
             {
                 nextLevelButton.interactable = false;
                 nextLevelImage.color = new Color(0.78f, 0.78f, 0.78f, 0.5f);
