@@ -37,7 +37,7 @@ namespace Lorratro.Game.Views.Global
         AudioSource musicAudio;
         AudioSource buttonAudio;
 
-        float tempSfxVolume = 1;
+        float savedSfxVolume = 1;
 
         public Signal<GadgetBehaviour> equipGadget = new Signal<GadgetBehaviour>();
         public Signal starLost = new Signal();
@@ -226,7 +226,7 @@ namespace Lorratro.Game.Views.Global
                 musicAudio.Play();
             // Resumes time and restores the sound-effect volume that PauseBGM saved.
             Time.timeScale = 1;
-            GameConstants.sfxVolume = tempSfxVolume;
+            GameConstants.sfxVolume = savedSfxVolume;
         }
 
         /// <summary>
@@ -236,7 +236,7 @@ namespace Lorratro.Game.Views.Global
         internal void PauseBGM()
         {
             musicAudio.Pause();
-            tempSfxVolume = GameConstants.sfxVolume;
+            savedSfxVolume = GameConstants.sfxVolume;
             GameConstants.sfxVolume = 0;
             ChangeAudioVolume(0);
         }
