@@ -210,8 +210,7 @@ namespace Lorratro.Game.Views.Global
         /// </summary>
         void ChangeAudioVolume(float volume)
         {
-            var audioSources = FindObjectsOfType<AudioSource>();
-            foreach (var audio in audioSources)
+            foreach (var audio in FindObjectsOfType<AudioSource>())
             {
                 if (audio != this.audio)
                 {
