@@ -107,10 +107,10 @@ public class CameraMediator : Mediator
     }
 
     /// <summary>
-    /// Disables the camera component for the whole minigame. The id is ignored, so every minigame
-    /// hides it the same way.
+    /// Disables the camera component for the whole minigame. The strike count is ignored, so every
+    /// minigame hides it the same way.
     /// </summary>
-    private void StartMinigame(int id)
+    private void StartMinigame(int numStrikes)
     {
         view.camera.enabled = false;
     }

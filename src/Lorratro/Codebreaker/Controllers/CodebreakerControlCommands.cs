@@ -101,7 +101,7 @@ namespace Lorratro.Codebreaker.Controllers
 		}
 
 		/// <summary>
-		/// Waits one second, then starts the minigame with id 0 and a new game with 0.
+		/// Waits one second, then starts the minigame and a new game with no strikes.
 		/// </summary>
 		IEnumerator StandaloneGameDelay ()
 		{

@@ -12,7 +12,7 @@ namespace Lorratro.Codebreaker.Controllers
 		[Inject] public IMinigameModel minigameModel { get; set; }
 		[Inject] public IDifficultyModel difficultyModel { get; set; }
 		[Inject] public StartDemoSignal startDemoSignal { get; set; }
-		[Inject] public TimerUpdatedSignal timerUpatedSignal { get; set; }
+		[Inject] public TimerUpdatedSignal timerUpdatedSignal { get; set; }
 		[Inject] public UpdateTimerSignal updateTimerSignal { get; set; }
 		
 		public override void Execute()

@@ -86,7 +86,7 @@ namespace Lorratro.Codebreaker.Mediators
 			}
 		}
 
-		void StartMinigame(int id)
+		void StartMinigame(int numStrikes)
 		{
 			view.camera.enabled = true;
 			view.canvas.SetActive(true);

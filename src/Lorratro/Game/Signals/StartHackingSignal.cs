@@ -4,7 +4,7 @@ using strange.extensions.signal.impl;
 namespace Lorratro.Game.Signals
 {
     /// <summary>
-    /// Carries the id from the hacked button.
+    /// Carries the strike count from the hacked button.
     /// </summary>
     public class StartHackingSignal : Signal<int>
     {

@@ -4,7 +4,7 @@ using strange.extensions.signal.impl;
 namespace Lorratro.Game.Signals
 {
     /// <summary>
-    /// Any id disables the camera the same way.
+    /// Any strike count disables the camera the same way.
     /// </summary>
     public class StartMinigameSignal : Signal<int>
     {

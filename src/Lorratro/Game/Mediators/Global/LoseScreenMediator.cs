@@ -3,7 +3,6 @@ using strange.extensions.mediation.impl;
 using Lorratro.Main.Model;
 using Lorratro.Game.Views.Global;
 using Lorratro.Main.Signals;
-using UnityConstants;
 
 namespace Lorratro.Game.Mediators.Global
 {
@@ -61,7 +60,7 @@ namespace Lorratro.Game.Mediators.Global
         {
             // Reloads the current level. Scene entries 3, -1 and 4 are paired by index with the
             // strings, and only the middle entry carries the "Level N" label.
-            loadLevelSignal.Dispatch(new int[] { Scenes.MainGame, -1, Scenes.Minigame }, new string[] { string.Empty, "Level " + (levelModel.currentLevel + 1), string.Empty });
+            loadLevelSignal.Dispatch(new int[] { UnityConstants.Scenes.MainGame, -1, UnityConstants.Scenes.Minigame }, new string[] { string.Empty, "Level " + (levelModel.currentLevel + 1), string.Empty });
         }
 
         private void LoadLevel(int[] sceneNumber, string[] sceneString)

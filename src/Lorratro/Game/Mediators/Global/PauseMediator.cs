@@ -4,7 +4,6 @@ using Lorratro.Game.Model;
 using Lorratro.Game.Views.Global;
 using Lorratro.Main.Model;
 using Lorratro.Main.Signals;
-using UnityConstants;
 
 namespace Lorratro.Game.Mediators.Global
 {
@@ -87,7 +86,7 @@ namespace Lorratro.Game.Mediators.Global
         {
             // Same replay request as on the lose and win screens. The level stays unchanged, only
             // the label uses currentLevel + 1.
-            loadLevelSignal.Dispatch(new int[] { Scenes.MainGame, -1, Scenes.Minigame }, new string[] { string.Empty, "Level " + (levelModel.currentLevel + 1), string.Empty });
+            loadLevelSignal.Dispatch(new int[] { UnityConstants.Scenes.MainGame, -1, UnityConstants.Scenes.Minigame }, new string[] { string.Empty, "Level " + (levelModel.currentLevel + 1), string.Empty });
         }
 
         private void LoadLevel(int[] sceneNumber, string[] sceneString)

@@ -4,7 +4,6 @@ using Lorratro.Game.Views.Global;
 using Lorratro.Main.Model;
 using Lorratro.Main.Signals;
 using Lorratro.Game.Model;
-using UnityConstants;
 
 namespace Lorratro.Game.Mediators.Global
 {
@@ -75,7 +74,7 @@ namespace Lorratro.Game.Mediators.Global
         private void NextLevel()
         {
             levelModel.currentLevel++;
-            loadLevelSignal.Dispatch(new int[] { Scenes.MainGame, -1, Scenes.Minigame }, new string[] { string.Empty, "Level " + (levelModel.currentLevel + 1), string.Empty });
+            loadLevelSignal.Dispatch(new int[] { UnityConstants.Scenes.MainGame, -1, UnityConstants.Scenes.Minigame }, new string[] { string.Empty, "Level " + (levelModel.currentLevel + 1), string.Empty });
         }
 
         /// <summary>
@@ -83,7 +82,7 @@ namespace Lorratro.Game.Mediators.Global
         /// </summary>
         private void ReplayLevel()
         {
-            loadLevelSignal.Dispatch(new int[] { Scenes.MainGame, -1, Scenes.Minigame }, new string[] { string.Empty, "Level " + (levelModel.currentLevel + 1), string.Empty });
+            loadLevelSignal.Dispatch(new int[] { UnityConstants.Scenes.MainGame, -1, UnityConstants.Scenes.Minigame }, new string[] { string.Empty, "Level " + (levelModel.currentLevel + 1), string.Empty });
         }
 
         private void LoadLevel(int[] sceneNumber, string[] sceneString)

@@ -50,9 +50,9 @@ namespace Lorratro.Game.Mediators.Objects
             }
         }
 
-        private void StartHacking(int id)
+        private void StartHacking(int numStrikes)
         {
-            startHackingSignal.Dispatch(id);
+            startHackingSignal.Dispatch(numStrikes);
         }
 
         /// <summary>

@@ -45,8 +45,8 @@ namespace Lorratro.Game.Views.Global
         public void Menu()
         {
             Time.timeScale = 1;
-            // Same load request as the pause and win menus send, level index 2 with an empty
-            // string.
+            // Same load request as the pause and win menus send, the main menu's build index with an
+            // empty string.
             loadLevelSignal.Dispatch(new int[1] { UnityConstants.Scenes.MainMenu }, new string[1] { string.Empty });
         }
 

@@ -84,7 +84,7 @@ namespace Lorratro.Game.Views.Objects
             yield return new WaitForSeconds(0.5f);
             foreach(Renderer sprite in sprites)
             {
-                // Sets the sorting layer by its raw ID.
+                // Sets the sorting layer by its ID.
                 sprite.sortingLayerID = UnityConstants.SortingLayers.InFrontOfPlayer;
             }
             animator.SetTrigger("close");

@@ -132,17 +132,17 @@ namespace Lorratro.Game.Mediators.Characters.Players {
             exitVentSignal.Dispatch();
         }
 
-        private void StartHacking(int id)
+        private void StartHacking(int numStrikes)
         {
-            view.StartHacking(id);
+            view.StartHacking(numStrikes);
         }
 
         /// <summary>
-        /// Passes the hack id on as the minigame argument.
+        /// Passes the terminal's strike count on as the minigame argument.
         /// </summary>
-        private void StartMinigame(int id)
+        private void StartMinigame(int numStrikes)
         {
-            startMinigameSignal.Dispatch( id);
+            startMinigameSignal.Dispatch( numStrikes);
         }
 
         /// <summary>

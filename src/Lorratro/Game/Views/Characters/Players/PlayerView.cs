@@ -34,7 +34,7 @@ namespace Lorratro.Game.Views.Characters.Players
 		private Vector2 direction;
 		private float stopMovementTime;
 		private Transform cameraTransform;
-		private int currentMinigameID;
+		private int currentNumStrikes;
 
 		private float jump = 7.5f;
 		private float xJumpBounds = 2.5f;
@@ -655,9 +655,9 @@ namespace Lorratro.Game.Views.Characters.Players
             transform.position = position;
         }
 
-		public void StartHacking(int id)
+		public void StartHacking(int numStrikes)
 		{
-			currentMinigameID = id;
+			currentNumStrikes = numStrikes;
 
 			SetState(PlayerState.HACKING);
             body.animator.SetTrigger("startHacking");
@@ -667,7 +667,7 @@ namespace Lorratro.Game.Views.Characters.Players
 
 		private void StartMinigame()
         {
-			startMinigame.Dispatch(currentMinigameID);
+			startMinigame.Dispatch(currentNumStrikes);
         }
 
 		public void EndMinigame()
